@@ -23,7 +23,7 @@ namespace QuavaLia.Tests
             Configuracion.ObtenerTodo();
         }
 
-        static StringCollection Coleccion(string[] valores)
+        internal static StringCollection Coleccion(string[] valores)
         {
             StringCollection coleccion = new StringCollection();
             coleccion.AddRange(valores);

@@ -1,4 +1,3 @@
-using System.Collections.Specialized;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,16 +20,14 @@ namespace QuavaLia.Tests
 
         static void Guardar(string[] paneles, string[] conteo, string[] salida)
         {
-            Settings.Default.PanelesPredio = Coleccion(paneles);
-            Settings.Default.LectorasConteo = Coleccion(conteo);
-            Settings.Default.LectorasSalida = Coleccion(salida);
+            Settings.Default.PanelesPredio = ConfiguracionTests.Coleccion(paneles);
+            Settings.Default.LectorasConteo = ConfiguracionTests.Coleccion(conteo);
+            Settings.Default.LectorasSalida = ConfiguracionTests.Coleccion(salida);
         }
 
-        static StringCollection Coleccion(string[] valores)
+        static string[] Marcados(Form form)
         {
-            StringCollection coleccion = new StringCollection();
-            coleccion.AddRange(valores);
-            return coleccion;
+            return ((CheckedListBox)form.Controls["chklistPaneles"]).CheckedItems.Cast<object>().Select(o => o.ToString()).ToArray();
         }
 
         static FormConfigurarLectoras Abrir()
@@ -67,9 +64,8 @@ namespace QuavaLia.Tests
             Guardar(new[] { "1,Edificio Central", "3,Portería" }, new[] { "Hall Entrada,1,1" }, new[] { "Molinete Egreso,3,2" });
             using (FormConfigurarLectoras form = Abrir())
             {
-                CheckedListBox paneles = (CheckedListBox)form.Controls["chklistPaneles"];
                 Assert.Equal(new[] { "Edificio Central", "Depósito", "Portería" }, Textos(form, "chklistPaneles"));
-                Assert.Equal(new[] { "Edificio Central", "Portería" }, paneles.CheckedItems.Cast<object>().Select(o => o.ToString()).ToArray());
+                Assert.Equal(new[] { "Edificio Central", "Portería" }, Marcados(form));
                 Assert.Equal(new[] { "Hall Salida", "Comedor", "Molinete Ingreso" }, Textos(form, "listLectoras"));
                 Assert.Equal(new[] { "Hall Entrada" }, Textos(form, "listConteo"));
                 Assert.Equal(new[] { "Molinete Egreso" }, Textos(form, "listSalida"));
@@ -131,7 +127,7 @@ namespace QuavaLia.Tests
             Settings.Default.Reload();
             using (FormConfigurarLectoras form = Abrir())
             {
-                Assert.Equal(new[] { "Edificio Central", "Portería" }, ((CheckedListBox)form.Controls["chklistPaneles"]).CheckedItems.Cast<object>().Select(o => o.ToString()).ToArray());
+                Assert.Equal(new[] { "Edificio Central", "Portería" }, Marcados(form));
                 Assert.Equal(new[] { "Comedor" }, Textos(form, "listConteo"));
                 Assert.Equal(new[] { "Molinete Egreso" }, Textos(form, "listSalida"));
 
