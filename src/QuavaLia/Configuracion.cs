@@ -207,7 +207,7 @@ namespace QuavaLia
             if (LectorasConteo.Count > 0)
             {
                 
-                comando += " and (";
+                comando += " and ((";
                 for (int i = 0; i < LectorasConteo.Count; i++)
                 {
                     comando = comando + "not (lastlocation.readerid = " + LectorasConteo[i].readerid.ToString() + " and lastlocation.panelid = " + LectorasConteo[i].panelid.ToString() + ")";
@@ -221,7 +221,7 @@ namespace QuavaLia
                     comando = comando + "(lastlocation.readerid = " + LectorasConteo[i].readerid.ToString() + " and lastlocation.panelid = " + LectorasConteo[i].panelid.ToString() + " and DATEADD(ms,DATEDIFF(ms,GETUTCDATE(),GETDATE()),lastlocation.event_time_utc) < '" + fechahorapasan + "')";
                     if (i < LectorasConteo.Count - 1) comando += " or ";
                 }
-                comando += ")) ";
+                comando += "))) ";
             }
 
             return comando + GetOrdenSql();
@@ -405,8 +405,8 @@ namespace QuavaLia
         }
 
         /// <summary>
-        /// Each entry is read as "desc,panelid,readerid". A description containing a comma shifts
-        /// the fields and makes the parse fail.
+        /// Each entry is read as "desc,panelid,readerid". The ids are the last two fields, so a
+        /// description may contain commas.
         /// </summary>
         public static List<ClassLectora> ObtenerLectorasSalida()
         {
@@ -419,7 +419,7 @@ namespace QuavaLia
                     string s = QuavaLia.Properties.Settings.Default.LectorasSalida[i];
                     string[] result;
                     result = s.Split(charSeparators);
-                    AgregarLectoraSalida( short.Parse(result[1]), short.Parse(result[2]), result[0] );
+                    AgregarLectoraSalida( short.Parse(result[result.Length - 2]), short.Parse(result[result.Length - 1]), String.Join(",", result, 0, result.Length - 2) );
                 }
             }
             return LectorasSalida;
@@ -436,7 +436,7 @@ namespace QuavaLia
                     string s = QuavaLia.Properties.Settings.Default.LectorasConteo[i];
                     string[] result;
                     result = s.Split(charSeparators);
-                    AgregarLectoraConteo(short.Parse(result[1]), short.Parse(result[2]), result[0] );
+                    AgregarLectoraConteo(short.Parse(result[result.Length - 2]), short.Parse(result[result.Length - 1]), String.Join(",", result, 0, result.Length - 2) );
                 }
             }
             return LectorasConteo;

@@ -38,7 +38,9 @@ namespace QuavaLia.Tests
         [Fact]
         public void ConsultasDeEvacuacionFiltranPorLectorasFechasYOrden()
         {
-            Cargar(3, new[] { "Puerta A,1,2" }, new[] { "Salida,1,3" }, new[] { "1,Edificio" });
+            Cargar(3, new[] { "Puerta A, planta baja,1,2" }, new[] { "Salida, norte,1,3" }, new[] { "1,Edificio" });
+            Assert.Equal("Puerta A, planta baja", Configuracion.LectorasConteo[0].readerdesc);
+            Assert.Equal("Salida, norte", Configuracion.LectorasSalida[0].readerdesc);
 
             string conteo = Configuracion.GetCommandConteo(Ahora);
             Assert.Contains(">='2026-01-20 11:55'", conteo);
