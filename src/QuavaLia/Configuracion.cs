@@ -292,8 +292,7 @@ namespace QuavaLia
             {
                 foreach (QuavaLia.ACCESSCONTROLDataSet.READERRow row in lectoras)
                 {
-                        System.Data.DataRow _row = row;
-                        if ((short)_row["PANELID"] == LectorasSalida[i].panelid && (short)_row["READERID"] == LectorasSalida[i].readerid)
+                        if ((short)row["PANELID"] == LectorasSalida[i].panelid && (short)row["READERID"] == LectorasSalida[i].readerid)
                             listasalidanueva.Add(LectorasSalida[i]);
                 }
             }
@@ -305,8 +304,7 @@ namespace QuavaLia
             {
                 foreach (QuavaLia.ACCESSCONTROLDataSet.READERRow row in lectoras)
                 {
-                    System.Data.DataRow _row = row;
-                    if ((short)_row["PANELID"] == LectorasConteo[i].panelid && (short)_row["READERID"] == LectorasConteo[i].readerid)
+                    if ((short)row["PANELID"] == LectorasConteo[i].panelid && (short)row["READERID"] == LectorasConteo[i].readerid)
                         listaconteonueva.Add(LectorasConteo[i]);
                 }
             }
@@ -490,29 +488,24 @@ namespace QuavaLia
             lectoras = DataLectora.GetData();  
             paneles = DataPanel.GetData();  
 
-            System.Data.DataRow row;
             short panelid;
             short readerid;
             string txtdesc;
-            ClassPanel nuevopanel;
-            ClassLectora lectoranueva, lectoracuevo;
 
-            foreach (QuavaLia.ACCESSCONTROLDataSet.ACCESSPANERow row_ in paneles)
+            foreach (QuavaLia.ACCESSCONTROLDataSet.ACCESSPANERow row in paneles)
             {
-                row = row_;
                 panelid = (short)row["PANELID"];
                 txtdesc = row["NAME"].ToString().Trim();
-                nuevopanel = Configuracion.GetPanel(panelid, txtdesc);
+                Configuracion.GetPanel(panelid, txtdesc);
             }
 
-            foreach (QuavaLia.ACCESSCONTROLDataSet.READERRow row_ in lectoras)
+            foreach (QuavaLia.ACCESSCONTROLDataSet.READERRow row in lectoras)
             {
-                row = row_;
                 panelid = (short)row["PANELID"];
                 readerid = (short)row["READERID"];
                 txtdesc = row["READERDESC"].ToString().Trim();
-                lectoranueva = Configuracion.GetSalida(panelid, readerid, txtdesc);
-                lectoracuevo = Configuracion.GetConteo(panelid, readerid, txtdesc);
+                Configuracion.GetSalida(panelid, readerid, txtdesc);
+                Configuracion.GetConteo(panelid, readerid, txtdesc);
             }
 
             SincronizarLectoras(lectoras);
