@@ -21,7 +21,7 @@ namespace QuavaLia
         public static List<ClassLectora> LectorasSalida = new List<ClassLectora>();
         public static List<ClassLectora> LectorasConteo = new List<ClassLectora>();
         public static List<ClassLectora> LectorasTotales = new List<ClassLectora>();
-        public static List<ClassPanel> DicPaneles = new List<ClassPanel>();
+        public static List<ClassPanel> PanelesPredio = new List<ClassPanel>();
         public static ACCESSCONTROLDataSet.READERDataTable lectoras;
         public static ACCESSCONTROLDataSet.ACCESSPANEDataTable paneles;
 
@@ -177,13 +177,13 @@ namespace QuavaLia
             string fechahorapasan = dtmas.ToString(QuavaLia.Properties.Settings.Default.formatofecha);
             comando += " and (DATEADD(ms,DATEDIFF(ms,GETUTCDATE(),GETDATE()),lastlocation.event_time_utc)>='" + fechahoraquedan + "') ";
 
-            if (DicPaneles.Count > 0)
+            if (PanelesPredio.Count > 0)
             {
                 comando += " and (";
-                for (int i = 0; i < DicPaneles.Count; i++)
+                for (int i = 0; i < PanelesPredio.Count; i++)
                 {
-                    comando = comando + "(lastlocation.panelid = " + DicPaneles[i].panelid.ToString() + ")";
-                    if (i < DicPaneles.Count - 1) comando += " or ";
+                    comando = comando + "(lastlocation.panelid = " + PanelesPredio[i].panelid.ToString() + ")";
+                    if (i < PanelesPredio.Count - 1) comando += " or ";
                 }
                 comando += ")";
             }
@@ -230,15 +230,15 @@ namespace QuavaLia
         public static void QuitarPanel(short panelid)
         {
             int pos = -1;
-            for (int i = 0; i < DicPaneles.Count; i++)
+            for (int i = 0; i < PanelesPredio.Count; i++)
             {
-                if (DicPaneles[i].panelid == panelid)
+                if (PanelesPredio[i].panelid == panelid)
                 {
                     pos = i;
                     break;
                 }
             }
-            if(pos >= 0) DicPaneles.RemoveAt(pos);
+            if(pos >= 0) PanelesPredio.RemoveAt(pos);
         }
 
         /// <summary>
@@ -321,19 +321,19 @@ namespace QuavaLia
         public static void SincronizarPaneles(QuavaLia.ACCESSCONTROLDataSet.ACCESSPANEDataTable paneles)
         {
 
-            List<ClassPanel> dicpanelesnuevo = new List<ClassPanel>();
+            List<ClassPanel> panelesnuevo = new List<ClassPanel>();
 
-            for (int i = 0; i < DicPaneles.Count; i++)
+            for (int i = 0; i < PanelesPredio.Count; i++)
             {
                 foreach (System.Data.DataRow row in paneles)
                 {
-                    if ((short)row["PANELID"] == DicPaneles[i].panelid)
-                        dicpanelesnuevo.Add(DicPaneles[i]);
+                    if ((short)row["PANELID"] == PanelesPredio[i].panelid)
+                        panelesnuevo.Add(PanelesPredio[i]);
                 }
             }
-            DicPaneles.Clear();
-            for (int i = 0; i < dicpanelesnuevo.Count; i++)
-                DicPaneles.Add(dicpanelesnuevo[i]);
+            PanelesPredio.Clear();
+            for (int i = 0; i < panelesnuevo.Count; i++)
+                PanelesPredio.Add(panelesnuevo[i]);
 
         }
 
@@ -349,12 +349,12 @@ namespace QuavaLia
         /// </summary>
         public static ClassPanel GetPanel( short panel, string desc )
         {
-            for (int i = 0; i < DicPaneles.Count; i++)
+            for (int i = 0; i < PanelesPredio.Count; i++)
             {
-                if (DicPaneles[i].panelid == panel)
+                if (PanelesPredio[i].panelid == panel)
                 {
-                    DicPaneles[i].name = desc;
-                    return DicPaneles[i];
+                    PanelesPredio[i].name = desc;
+                    return PanelesPredio[i];
                 }
             }
             return null;
@@ -362,9 +362,9 @@ namespace QuavaLia
 
         public static Boolean ExistePanel( short panel )
         {
-            for (int i = 0; i < DicPaneles.Count; i++)
+            for (int i = 0; i < PanelesPredio.Count; i++)
             {
-                if (DicPaneles[i].panelid == panel)
+                if (PanelesPredio[i].panelid == panel)
                 {
                     return true;
                 }
@@ -446,7 +446,7 @@ namespace QuavaLia
         /// </summary>
         public static List<ClassPanel> ObtenerPanelesPredio()
         {
-            DicPaneles.Clear();
+            PanelesPredio.Clear();
             if (QuavaLia.Properties.Settings.Default.PanelesPredio != null)
             {
                 for (int i = 0; i < QuavaLia.Properties.Settings.Default.PanelesPredio.Count; i++)
@@ -455,10 +455,10 @@ namespace QuavaLia
                     string s = QuavaLia.Properties.Settings.Default.PanelesPredio[i];
                     string[] result = s.Split( charSeparators );
                     ClassPanel panel = new ClassPanel(Int16.Parse(result[0]), result[1], "");
-                    DicPaneles.Add( panel );
+                    PanelesPredio.Add( panel );
                 }
             }
-            return DicPaneles;
+            return PanelesPredio;
         }
 
         /// <summary>
@@ -541,9 +541,9 @@ namespace QuavaLia
                 QuavaLia.Properties.Settings.Default.LectorasConteo.Add(LectorasConteo[i].readerdesc + "," + LectorasConteo[i].panelid.ToString() + "," + LectorasConteo[i].readerid.ToString() );
             }
 
-            for (int i = 0; i < DicPaneles.Count; i++)
+            for (int i = 0; i < PanelesPredio.Count; i++)
             {
-                QuavaLia.Properties.Settings.Default.PanelesPredio.Add(DicPaneles[i].panelid.ToString() + ',' + DicPaneles[i].name);
+                QuavaLia.Properties.Settings.Default.PanelesPredio.Add(PanelesPredio[i].panelid.ToString() + ',' + PanelesPredio[i].name);
             }
 
             QuavaLia.Properties.Settings.Default.Save();

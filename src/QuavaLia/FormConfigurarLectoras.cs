@@ -143,7 +143,7 @@ namespace QuavaLia
                 // configuration, for example when the initial fill checks it.
                 if (!Configuracion.ExistePanel(panel.panelid))
                 {
-                    Configuracion.DicPaneles.Add(panel);
+                    Configuracion.PanelesPredio.Add(panel);
                     
                 }
           

@@ -137,7 +137,7 @@ namespace QuavaLia.Tests
                 Pulsar(form, "btnCancelar");
             }
             Assert.Equal(new[] { "Comedor" }, Configuracion.LectorasConteo.Select(l => l.readerdesc).ToArray());
-            Assert.Equal(new short[] { 1, 3 }, Configuracion.DicPaneles.Select(p => p.panelid).ToArray());
+            Assert.Equal(new short[] { 1, 3 }, Configuracion.PanelesPredio.Select(p => p.panelid).ToArray());
         }
 
         [Fact]
@@ -146,7 +146,7 @@ namespace QuavaLia.Tests
             Guardar(new[] { "1,Nombre viejo", "9,Panel borrado" }, new[] { "Entrada vieja,1,1", "Borrada,1,9" }, new[] { "Salida borrada,9,1" });
             using (FormConfigurarLectoras form = Abrir())
             {
-                Assert.Equal(new[] { "Edificio Central" }, Configuracion.DicPaneles.Select(p => p.name).ToArray());
+                Assert.Equal(new[] { "Edificio Central" }, Configuracion.PanelesPredio.Select(p => p.name).ToArray());
                 Assert.Equal(new[] { "Hall Entrada" }, Configuracion.LectorasConteo.Select(l => l.readerdesc).ToArray());
                 Assert.Empty(Configuracion.LectorasSalida);
                 Assert.Equal(new[] { "Hall Entrada" }, Textos(form, "listConteo"));
